@@ -202,9 +202,9 @@ public class ConsoleHost
     /// </summary>
     private static string Describe(Text text)
     {
-        Color c = text.color;
-        return text.color == TextManager.defaultTextColor ? text.text
-            : text.text + "  (#" + ToHex(c.r) + ToHex(c.g) + ToHex(c.b) + ")";
+        Color color = text.color;
+        return color == TextManager.defaultTextColor ? text.text
+            : text.text + "  (#" + ToHex(color.r) + ToHex(color.g) + ToHex(color.b) + ")";
     }
 
     private static string ToHex(float channel)
