@@ -18,9 +18,8 @@ public class MuseumScenario : GameScenario
     public MuseumScenario()
     {
         initialMessage = TextManager.instance.GetTextInCurrentLanguage("scene010_init");
-        // One choice is offered per player, using the player count at the moment the scenario is
-        // built. If the count changes afterwards, this value does not follow it.
-        numberOfChoices = GameInfoContainer.instance.GetNumberOfPlayers();
+        // All four items are offered, whatever the player count.
+        numberOfChoices = 4;
 
         caughtA = false;
         caughtB = false;

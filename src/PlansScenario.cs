@@ -362,7 +362,7 @@ public class PlansScenario : GameScenario
                     return TextManager.instance.GetTextInCurrentLanguage("scene015_decisionA2") + (leadAstray ? TextManager.instance.GetTextInCurrentLanguage("scene015_decisionA2Bad") : TextManager.instance.GetTextInCurrentLanguage("scene015_decisionA2Good"));
 
                 case Decision.DECISION_B:
-                    return TextManager.instance.GetTextInCurrentLanguage("scene015_decisionB2") + (leadAstray ? TextManager.instance.GetTextInCurrentLanguage("scene015_decisionB2Good") : TextManager.instance.GetTextInCurrentLanguage("scene015_decisionA2Bad"));
+                    return TextManager.instance.GetTextInCurrentLanguage("scene015_decisionB2") + (leadAstray ? TextManager.instance.GetTextInCurrentLanguage("scene015_decisionB2Good") : TextManager.instance.GetTextInCurrentLanguage("scene015_decisionB2Bad"));
             }
         }
 

@@ -37,6 +37,8 @@ public class RaidScenario : GameScenario
         if (numberOfAcrossTheRoom == numberOfUnderTheBed)
         {
             // no one gets any losses
+            caughtA = false;
+            caughtB = false;
             winningsPlayerOne = 0;
             winningsPlayerTwo = 0;
             return;
@@ -47,7 +49,7 @@ public class RaidScenario : GameScenario
         bool caughtUnderBed = numberOfUnderTheBed > numberOfAcrossTheRoom;
 
         // Remembered for GetDecisionText, so it only reflects the most recent CalculateWinnings
-        // call; after a tie both flags keep their earlier values.
+        // call; a tie clears both flags.
         caughtA = caughtUnderBed;
         caughtB = !caughtUnderBed;
 
@@ -126,6 +128,8 @@ public class RaidScenario : GameScenario
         if (numberOfAcrossTheRoom == numberOfUnderTheBed)
         {
             // no one gets any losses
+            caughtA = false;
+            caughtB = false;
             winningsPlayerOne = 0;
             winningsPlayerTwo = 0;
             winningsPlayerThree = 0;

@@ -294,7 +294,7 @@ public class ScenarioTests : SceneTest
         Assert.Equal(-200, winnings[loner - 1]);
         Assert.Equal(300, winnings[follower - 1]);
         Assert.Equal("Led the way honestly.", scenario.GetDecisionText(A, guide));
-        Assert.Equal("Went their own way and came back empty-handed.", scenario.GetDecisionText(B, loner));
+        Assert.Equal("Went their own way and missed the loot.", scenario.GetDecisionText(B, loner));
         Assert.Equal("Followed the guide and found the loot.", scenario.GetDecisionText(A, follower));
     }
 
@@ -375,7 +375,7 @@ public class ScenarioTests : SceneTest
         Assert.Equal(new[] { -100, -100 }, Winnings(raid, B, B));
         Assert.Equal("Hid behind the curtain and was found.", raid.GetDecisionText(B, 1));
         MuseumScenario museum = new MuseumScenario();
-        Assert.Equal(2, museum.GetNumberOfChoices(1));
+        Assert.Equal(4, museum.GetNumberOfChoices(1));
         Assert.Equal(new[] { -100, -100 }, Winnings(museum, A, A));
 
         KeepPlayers(3);
