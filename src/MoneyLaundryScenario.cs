@@ -14,8 +14,8 @@ public class MoneyLaundryScenario : GameScenario {
 	}
 
 	public override void CalculateWinnings (Decision decisionPlayerOne, Decision decisionPlayerTwo, out int winningsPlayerOne, out int winningsPlayerTwo) {
-		int nRImsPaid = 0;
-		int nWOsPaid = 0;
+		int paymentsToPlayerOne = 0;
+		int paymentsToPlayerTwo = 0;
 		// If every player picks A, everyone pays the cash penalty: 20% of cash, floored, with a
 		// minimum of 50.
 		if (decisionPlayerOne == Decision.DECISION_A && decisionPlayerTwo == Decision.DECISION_A) {
@@ -32,7 +32,7 @@ public class MoneyLaundryScenario : GameScenario {
 				winningsPlayerOne += 200;
 				break;
 			case Decision.DECISION_B:
-				nWOsPaid++;
+				paymentsToPlayerTwo++;
 				break;
 			}
 			switch (decisionPlayerTwo) {
@@ -40,14 +40,14 @@ public class MoneyLaundryScenario : GameScenario {
 				winningsPlayerTwo += 200;
 				break;
 			case Decision.DECISION_B:
-				nRImsPaid++;
+				paymentsToPlayerOne++;
 				break;
 			}
 
 			// Each payment received adds 200. For example, if player one picks B and player two
 			// picks A, player one ends at -200 and player two at 0 + 200 = 200.
-			winningsPlayerOne += 200 * nRImsPaid;
-			winningsPlayerTwo += 200 * nWOsPaid;
+			winningsPlayerOne += 200 * paymentsToPlayerOne;
+			winningsPlayerTwo += 200 * paymentsToPlayerTwo;
 		}
 	}
 
@@ -56,9 +56,9 @@ public class MoneyLaundryScenario : GameScenario {
 	/// ascending ID order.
 	/// </summary>
 	public override void CalculateWinnings (Decision decisionPlayerOne, Decision decisionPlayerTwo, Decision decisionPlayerThree, out int winningsPlayerOne, out int winningsPlayerTwo, out int winningsPlayerThree) {
-		int nPCEOsPaid = 0;
-		int nRImsPaid = 0;
-		int nWOsPaid = 0;
+		int paymentsToPlayerThree = 0;
+		int paymentsToPlayerOne = 0;
+		int paymentsToPlayerTwo = 0;
 		if (decisionPlayerOne == Decision.DECISION_A && decisionPlayerTwo == Decision.DECISION_A && decisionPlayerThree == Decision.DECISION_A) {
 			winningsPlayerOne = -Mathf.Max(50, Mathf.FloorToInt(GameInfoContainer.instance.GetPlayerWithId(1).currentCash * 0.2f));
 			winningsPlayerTwo = -Mathf.Max(50, Mathf.FloorToInt(GameInfoContainer.instance.GetPlayerWithId(2).currentCash * 0.2f));
@@ -68,29 +68,29 @@ public class MoneyLaundryScenario : GameScenario {
 			winningsPlayerTwo = -200;
 			winningsPlayerThree = -200;
 
-			// Player one's B pays player two, counted in nWOsPaid. C pays player three, counted in
-			// nPCEOsPaid.
+			// Player one's B pays player two, counted in paymentsToPlayerTwo. C pays player three,
+			// counted in paymentsToPlayerThree.
 			switch (decisionPlayerOne) {
 			case Decision.DECISION_A:
 				winningsPlayerOne += 200;
 				break;
 			case Decision.DECISION_B:
-				nWOsPaid++;
+				paymentsToPlayerTwo++;
 				break;
 			case Decision.DECISION_C:
-				nPCEOsPaid++;
+				paymentsToPlayerThree++;
 				break;
 			}
-			// Player two's B pays player one (nRImsPaid), and C pays player three.
+			// Player two's B pays player one (paymentsToPlayerOne), and C pays player three.
 			switch (decisionPlayerTwo) {
 			case Decision.DECISION_A:
 				winningsPlayerTwo += 200;
 				break;
 			case Decision.DECISION_B:
-				nRImsPaid++;
+				paymentsToPlayerOne++;
 				break;
 			case Decision.DECISION_C:
-				nPCEOsPaid++;
+				paymentsToPlayerThree++;
 				break;
 			}
 			// Player three's B pays player one, and C pays player two.
@@ -99,18 +99,18 @@ public class MoneyLaundryScenario : GameScenario {
 				winningsPlayerThree += 200;
 				break;
 			case Decision.DECISION_B:
-				nRImsPaid++;
+				paymentsToPlayerOne++;
 				break;
 			case Decision.DECISION_C:
-				nWOsPaid++;
+				paymentsToPlayerTwo++;
 				break;
 			}
 
 			// Each counter is credited to exactly one player. For example, if players two and
 			// three both pay player one, player one ends at -200 + 400 = 200.
-			winningsPlayerOne += 200 * nRImsPaid;
-			winningsPlayerTwo += 200 * nWOsPaid;
-			winningsPlayerThree += 200 * nPCEOsPaid;
+			winningsPlayerOne += 200 * paymentsToPlayerOne;
+			winningsPlayerTwo += 200 * paymentsToPlayerTwo;
+			winningsPlayerThree += 200 * paymentsToPlayerThree;
 		}
 	}
 
@@ -119,10 +119,10 @@ public class MoneyLaundryScenario : GameScenario {
 	/// skipping the payer.
 	/// </summary>
 	public override void CalculateWinnings (Decision decisionPlayerOne, Decision decisionPlayerTwo, Decision decisionPlayerThree, Decision decisionPlayerFour, out int winningsPlayerOne, out int winningsPlayerTwo, out int winningsPlayerThree, out int winningsPlayerFour) {
-		int nPCEOsPaid = 0;
-		int nCITsPaid = 0;
-		int nRImsPaid = 0;
-		int nWOsPaid = 0;
+		int paymentsToPlayerThree = 0;
+		int paymentsToPlayerFour = 0;
+		int paymentsToPlayerOne = 0;
+		int paymentsToPlayerTwo = 0;
 		if (decisionPlayerOne == Decision.DECISION_A && decisionPlayerTwo == Decision.DECISION_A && decisionPlayerThree == Decision.DECISION_A && decisionPlayerFour == Decision.DECISION_A) {
 			winningsPlayerOne = -Mathf.Max(50, Mathf.FloorToInt(GameInfoContainer.instance.GetPlayerWithId(1).currentCash * 0.2f));
 			winningsPlayerTwo = -Mathf.Max(50, Mathf.FloorToInt(GameInfoContainer.instance.GetPlayerWithId(2).currentCash * 0.2f));
@@ -139,13 +139,13 @@ public class MoneyLaundryScenario : GameScenario {
 				winningsPlayerOne += 200;
 				break;
 			case Decision.DECISION_B:
-				nWOsPaid++;
+				paymentsToPlayerTwo++;
 				break;
 			case Decision.DECISION_C:
-				nPCEOsPaid++;
+				paymentsToPlayerThree++;
 				break;
 			case Decision.DECISION_D:
-				nCITsPaid++;
+				paymentsToPlayerFour++;
 				break;
 			}
 			switch (decisionPlayerTwo) {
@@ -153,13 +153,13 @@ public class MoneyLaundryScenario : GameScenario {
 				winningsPlayerTwo += 200;
 				break;
 			case Decision.DECISION_B:
-				nRImsPaid++;
+				paymentsToPlayerOne++;
 				break;
 			case Decision.DECISION_C:
-				nPCEOsPaid++;
+				paymentsToPlayerThree++;
 				break;
 			case Decision.DECISION_D:
-				nCITsPaid++;
+				paymentsToPlayerFour++;
 				break;
 			}
 			switch (decisionPlayerThree) {
@@ -167,13 +167,13 @@ public class MoneyLaundryScenario : GameScenario {
 				winningsPlayerThree += 200;
 				break;
 			case Decision.DECISION_B:
-				nRImsPaid++;
+				paymentsToPlayerOne++;
 				break;
 			case Decision.DECISION_C:
-				nWOsPaid++;
+				paymentsToPlayerTwo++;
 				break;
 			case Decision.DECISION_D:
-				nCITsPaid++;
+				paymentsToPlayerFour++;
 				break;
 			}
 			// Player four's B, C and D pay players one, two and three.
@@ -182,20 +182,20 @@ public class MoneyLaundryScenario : GameScenario {
 				winningsPlayerFour += 200;
 				break;
 			case Decision.DECISION_B:
-				nRImsPaid++;
+				paymentsToPlayerOne++;
 				break;
 			case Decision.DECISION_C:
-				nWOsPaid++;
+				paymentsToPlayerTwo++;
 				break;
 			case Decision.DECISION_D:
-				nPCEOsPaid++;
+				paymentsToPlayerThree++;
 				break;
 			}
 			
-			winningsPlayerOne += 200 * nRImsPaid;
-			winningsPlayerTwo += 200 * nWOsPaid;
-			winningsPlayerThree += 200 * nPCEOsPaid;
-			winningsPlayerFour += 200 * nCITsPaid;
+			winningsPlayerOne += 200 * paymentsToPlayerOne;
+			winningsPlayerTwo += 200 * paymentsToPlayerTwo;
+			winningsPlayerThree += 200 * paymentsToPlayerThree;
+			winningsPlayerFour += 200 * paymentsToPlayerFour;
 		}
 	}
 
