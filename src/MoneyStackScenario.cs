@@ -46,38 +46,37 @@ public class MoneyStackScenario : GameScenario {
 				winningsPlayerThree = 10;
 			}
 		} else {
-			// The names are crossed: nBs counts players who chose A, and nAs counts everyone else.
 			int nAs = 0;
 			int nBs = 0;
 
 			if (decisionPlayerOne == Decision.DECISION_A) {
-				nBs += 1;
-			} else {
 				nAs += 1;
+			} else {
+				nBs += 1;
 			}
 
 			if (decisionPlayerTwo == Decision.DECISION_A) {
-				nBs += 1;
-			} else {
 				nAs += 1;
+			} else {
+				nBs += 1;
 			}
 
 			if (decisionPlayerThree == Decision.DECISION_A) {
-				nBs += 1;
-			} else {
 				nAs += 1;
+			} else {
+				nBs += 1;
 			}
 
 			// The non-A pot of 600 is shared by integer division. For example, one non-A player
 			// gets 600 and two get 300 each. The 0 guard keeps the division from running on zero.
-			int awardFor3rdCase = nAs <= 0 ? 600 : Mathf.FloorToInt(600/nAs);
+			int awardForB = nBs <= 0 ? 600 : Mathf.FloorToInt(600/nBs);
 			// A players share 100. For example, two A players get 50 each, with the remainder
 			// truncated.
-			int awardFor1stCase = nBs <= 0 ? 100 : Mathf.FloorToInt(100/nBs);
+			int awardForA = nAs <= 0 ? 100 : Mathf.FloorToInt(100/nAs);
 
-			winningsPlayerOne = decisionPlayerOne == Decision.DECISION_A ? awardFor1stCase : awardFor3rdCase;
-			winningsPlayerTwo = decisionPlayerTwo == Decision.DECISION_A ? awardFor1stCase : awardFor3rdCase;
-			winningsPlayerThree = decisionPlayerThree == Decision.DECISION_A ? awardFor1stCase : awardFor3rdCase;
+			winningsPlayerOne = decisionPlayerOne == Decision.DECISION_A ? awardForA : awardForB;
+			winningsPlayerTwo = decisionPlayerTwo == Decision.DECISION_A ? awardForA : awardForB;
+			winningsPlayerThree = decisionPlayerThree == Decision.DECISION_A ? awardForA : awardForB;
 		}
 	}
 
@@ -104,39 +103,39 @@ public class MoneyStackScenario : GameScenario {
 			int nBs = 0;
 
 			if (decisionPlayerOne == Decision.DECISION_A) {
-				nBs += 1;
-			} else {
 				nAs += 1;
+			} else {
+				nBs += 1;
 			}
 
 			if (decisionPlayerTwo == Decision.DECISION_A) {
-				nBs += 1;
-			} else {
 				nAs += 1;
+			} else {
+				nBs += 1;
 			}
 
 			if (decisionPlayerThree == Decision.DECISION_A) {
-				nBs += 1;
-			} else {
 				nAs += 1;
+			} else {
+				nBs += 1;
 			}
 
 			if (decisionPlayerFour == Decision.DECISION_A) {
-				nBs += 1;
-			} else {
 				nAs += 1;
+			} else {
+				nBs += 1;
 			}
 
 			// The pots are 900 for non-A players and 120 for A players. For example, with three A
 			// players and one non-A player, the non-A player gets 900 and each A player gets 40.
-			int awardFor3rdCase = nAs <= 0 ? 900 : Mathf.FloorToInt(900/nAs);
-			int awardFor1stCase = nBs <= 0 ? 120 : Mathf.FloorToInt(120/nBs);
+			int awardForB = nBs <= 0 ? 900 : Mathf.FloorToInt(900/nBs);
+			int awardForA = nAs <= 0 ? 120 : Mathf.FloorToInt(120/nAs);
 
 			// Each player gets the share for the side they chose.
-			winningsPlayerOne = decisionPlayerOne == Decision.DECISION_A ? awardFor1stCase : awardFor3rdCase;
-			winningsPlayerTwo = decisionPlayerTwo == Decision.DECISION_A ? awardFor1stCase : awardFor3rdCase;
-			winningsPlayerThree = decisionPlayerThree == Decision.DECISION_A ? awardFor1stCase : awardFor3rdCase;
-			winningsPlayerFour = decisionPlayerFour == Decision.DECISION_A ? awardFor1stCase : awardFor3rdCase;
+			winningsPlayerOne = decisionPlayerOne == Decision.DECISION_A ? awardForA : awardForB;
+			winningsPlayerTwo = decisionPlayerTwo == Decision.DECISION_A ? awardForA : awardForB;
+			winningsPlayerThree = decisionPlayerThree == Decision.DECISION_A ? awardForA : awardForB;
+			winningsPlayerFour = decisionPlayerFour == Decision.DECISION_A ? awardForA : awardForB;
 		}
 	}
 
