@@ -110,7 +110,6 @@ public class GameInfoContainer : MonoBehaviour
     {
         // The sort is stable, so players with equal cash keep their insertion order. The new list
         // holds the same Player objects, so cash changes show through.
-        List<Player> sortedList = players.OrderByDescending(p => p.currentCash).ToList();
-        return sortedList;
+        return players.OrderByDescending(p => p.currentCash).ToList();
     }
 }
